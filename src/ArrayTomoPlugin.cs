@@ -81,7 +81,7 @@ namespace Rendario.Applications.Perseus.Plugin.ArrayTomo.Plugin
                 dispatcherService,
                 viewerService);
 
-            MouseDragContextMenuViewModel mouseDragviewModel = new MouseDragContextMenuViewModel(
+            MouseDragContextMenuViewModel mouseDragViewModel = new MouseDragContextMenuViewModel(
                 layerHelper,
                 viewerService, 
                 messageService,
@@ -156,14 +156,14 @@ namespace Rendario.Applications.Perseus.Plugin.ArrayTomo.Plugin
 
             // layer pages
                 IControl frameControlPluginController = new AnnotationLayerControlPlugin(frameControl, this.PluginGuid);
-                IControl FrameCollectionControlPluginController = new AnnotationLayerControlPlugin(frameCollectionControl, this.PluginGuid);
+                IControl frameCollectionControlPluginController = new AnnotationLayerControlPlugin(frameCollectionControl, this.PluginGuid);
 
             uiPopulationService.AddControl(layerGroupPlugin);
             uiPopulationService.AddControl(layerGroupToolbarPluginController);
             uiPopulationService.AddControl(statusBarPluginController);
             uiPopulationService.AddControl(layerGroupCollectionPluginController);
             uiPopulationService.AddControl(frameControlPluginController);
-            uiPopulationService.AddControl(FrameCollectionControlPluginController);
+            uiPopulationService.AddControl(frameCollectionControlPluginController);
             uiPopulationService.AddControl(toolBarPluginController);
 
             // The factory lambda builds a new menu on each call, but every menu shares the
@@ -176,7 +176,7 @@ namespace Rendario.Applications.Perseus.Plugin.ArrayTomo.Plugin
             menuPopulationService.RegisterMenuAddon(
                 "AreaSelectionContextMenu",
                 PluginGuidHolder.Guid,
-                () => new MouseDragContextMenu() { DataContext = mouseDragviewModel });
+                () => new MouseDragContextMenu() { DataContext = mouseDragViewModel });
         }
 
         public void Close()
